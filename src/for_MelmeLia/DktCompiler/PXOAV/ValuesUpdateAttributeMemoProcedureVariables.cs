@@ -211,15 +211,10 @@ static public string myTargetLanguage = "GX";
 		{
 			// Create and initialize the PropertyTable
 			PropertyTable properties = new PropertyTable();
-			PropertySpec spec = null;
-			spec = new PropertySpec("Object", typeof(Artech.Architecture.Common.Objects.KBObject), "", "");
-			properties.Properties.Add(spec);
-			spec = new PropertySpec("Part", typeof(Artech.Architecture.Common.Objects.KBObjectPart), "", "");
-			properties.Properties.Add(spec);
-			spec = new PropertySpec("Instance", typeof(Artech.Packages.Patterns.Objects.PatternInstance), "", "");
-			properties.Properties.Add(spec);
-			spec = new PropertySpec("Element", typeof(Artech.Packages.Patterns.Objects.PatternInstanceElement), "", "");
-			properties.Properties.Add(spec);
+			properties.Properties.Add(new PropertySpec("Object", typeof(Artech.Architecture.Common.Objects.KBObject), "", ""));
+			properties.Properties.Add(new PropertySpec("Part", typeof(Artech.Architecture.Common.Objects.KBObjectPart), "", ""));
+			properties.Properties.Add(new PropertySpec("Instance", typeof(Artech.Packages.Patterns.Objects.PatternInstance), "", ""));
+			properties.Properties.Add(new PropertySpec("Element", typeof(Artech.Packages.Patterns.Objects.PatternInstanceElement), "", ""));
 
 			// Return the PropertyTable
 			return properties;
